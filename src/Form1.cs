@@ -43,6 +43,7 @@ namespace sfvcoloredit
 		{
 			fileData = null;
 			filePath = string.Empty;
+			cf = new ColorFile();
 			lbItems.Items.Clear();
 			// The handler is detached so that clearing the selection does not rebuild the list
 			// from palette data that is still loaded.
