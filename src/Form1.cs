@@ -147,6 +147,7 @@ namespace sfvcoloredit
 				// The edit is written into the selected slot of the item with the same name. The
 				// list item alone is not saved.
 				cf.AddColorToPalette(cbPalette.SelectedIndex, lic.name, lic.hexColor);
+				lbItems.Invalidate();
 			}
 			customColors = new int[cdiag.CustomColors.Length];
 			Array.Copy(cdiag.CustomColors, customColors, cdiag.CustomColors.Length);
