@@ -60,7 +60,8 @@ namespace sfvcoloredit
 			e.DrawBackground();
 			Rectangle rect = e.Bounds;
 			rect.Width = colorPatchSize.X;
-			e.Graphics.FillRectangle(new SolidBrush(lic.colorARGB), rect);
+			using (SolidBrush brush = new SolidBrush(lic.colorARGB))
+				e.Graphics.FillRectangle(brush, rect);
 
 			// The text starts right after the colour patch, which is colorPatchSize.X pixels wide.
 			rect.X = rect.Width;
