@@ -125,7 +125,7 @@ namespace sfvcoloredit
 			this.btnSaveAs.Text = "Backup+Save";
 			this.toolTip1.SetToolTip(this.btnSaveAs, "Create backup file and save");
 			this.btnSaveAs.UseVisualStyleBackColor = true;
-			this.btnSaveAs.Click += new System.EventHandler(this.button1_Click);
+			this.btnSaveAs.Click += new System.EventHandler(this.btnSaveAs_Click);
 			// 
 			// cbCopyFrom
 			// 

@@ -234,7 +234,7 @@ namespace sfvcoloredit
 			SetColorPalette(cb.SelectedIndex);
 		}
 		
-		void button1_Click(object sender, EventArgs e)
+		void btnSaveAs_Click(object sender, EventArgs e)
 		{
 			if (!File.Exists(filePath)) return;
 			string dirpath = Path.GetDirectoryName(filePath) + "\\" + Path.GetFileNameWithoutExtension(filePath);
