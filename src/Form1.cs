@@ -457,10 +457,10 @@ namespace sfvcoloredit
 				}
 				else
 				{
-					this.fcolorRGBA = new float[] {(float)colorARGB.R / 255f,
-														(float)colorARGB.G / 255f,
-														(float)colorARGB.B / 255f,
-														(float)colorARGB.A / 255f};
+					this.fcolorRGBA = new float[] {colorARGB.R / 255f,
+														colorARGB.G / 255f,
+														colorARGB.B / 255f,
+														colorARGB.A / 255f};
 					for (int i = 0; i < 4; i++)
 					{
 						byte[] b = BitConverter.GetBytes(fcolorRGBA[i]);
