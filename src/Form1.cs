@@ -187,21 +187,21 @@ namespace sfvcoloredit
 				{
 					itemName = string.Empty;
 					//find item strings name
-					int namel;
+					int nameLength;
 					int max = 28;
-					int length;
+					int lengthAt;
 					for (int j = 0; j < max; j++)
 					{
-						length = i - 16 - j;
+						lengthAt = i - 16 - j;
 						// Looks for a 4-byte little-endian length whose upper three bytes are
 						// zero. It scans backwards from 16 bytes before the match, trying at most
 						// 28 start positions.
-						if (fileData[length] != 0x00 && fileData[length + 1] == 0 && fileData[length + 2] == 0 && fileData[length+3] == 0)
+						if (fileData[lengthAt] != 0x00 && fileData[lengthAt + 1] == 0 && fileData[lengthAt + 2] == 0 && fileData[lengthAt+3] == 0)
 						{
 							// The length counts a trailing terminator byte, which is dropped. A
 							// length byte of 6 reads 5 name bytes.
-							namel = fileData[length]-1;
-							itemName = System.Text.Encoding.UTF8.GetString(fileData, length + 4, namel);
+							nameLength = fileData[lengthAt]-1;
+							itemName = System.Text.Encoding.UTF8.GetString(fileData, lengthAt + 4, nameLength);
 							break;
 						}
 					}
